@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class Pause_State_Machine : MonoBehaviour {
+	Vector3 savedVelocity;
+	Vector3 savedAngularVelocity;
+	
+	void OnPauseGame() {
+		this.savedVelocity = rigidbody.velocity; //save
+		this.savedAngularVelocity = rigidbody.angularVelocity;
+		 //save
+		rigidbody.isKinematic = true; //freeze the rigidbody 
+	}
+	
+	public void OnResumeGame() {
+		rigidbody.isKinematic = false; //unfreeze
+		rigidbody.AddForce(this.savedVelocity); //restore
+		rigidbody.AddTorque(this.savedAngularVelocity); //restore
+	}
+	// Update is called once per frame
+	void Update () {
+		// Pause 1 freezes; Dead 1 freezes only while Pause is 0; both at 0 resume.
+		if(PlayerPrefs.GetInt("Pause")==1)
+		{	OnPauseGame ();
+			// timeScale 0 stops physics and all deltaTime-based motion across the scene.
+			Time.timeScale=0;
+		}
+		else if(PlayerPrefs.GetInt("Pause")==0)
+		{
+			OnResumeGame ();
+			Time.timeScale=1;
+		}
+		
+		
+		if(PlayerPrefs.GetInt("Dead")==1&&PlayerPrefs.GetInt("Pause")==0)
+		{	OnPauseGame ();
+			Time.timeScale=0;
+		}
+		else if(PlayerPrefs.GetInt("Dead")==0&&PlayerPrefs.GetInt("Pause")==0)
+		{
+			OnResumeGame ();
+			Time.timeScale=1;
+		}
+	}
+}

@@ -33,7 +33,7 @@ public class Blade_Init : MonoBehaviour {
 		}
 		if (PlayerPrefs.HasKey ("CA") && PlayerPrefs.GetInt ("CA") == 5) {
 		
-				Color h1 = new Color (226, 0, 214);
+				Color h1 = new Color (226f / 255f, 0f, 214f / 255f);
 				trailRenderer1.SetColor ("_Color", h1);
 		}
 		if (PlayerPrefs.HasKey ("CA") && PlayerPrefs.GetInt ("CA") == 6) {

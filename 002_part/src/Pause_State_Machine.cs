@@ -12,6 +12,8 @@ public class Pause_State_Machine : MonoBehaviour {
 	}
 	
 	public void OnResumeGame() {
+		// Only a frozen body is let go, so the saved motion is restored once.
+		if (!rigidbody.isKinematic) return;
 		rigidbody.isKinematic = false; //unfreeze
 		rigidbody.AddForce(this.savedVelocity); //restore
 		rigidbody.AddTorque(this.savedAngularVelocity); //restore

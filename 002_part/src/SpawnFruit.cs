@@ -19,22 +19,21 @@ public class SpawnFruit : MonoBehaviour
     int gType;
     void Start()
     {
-        // The coroutine runs up to its first wait before this call returns, so the first pass
-        // still sees gType as 0, even if a saved GameType exists.
-        StartCoroutine("Spawn");
+        // The coroutine runs up to its first wait before this call returns, so gType is read
+        // first.
         if (PlayerPrefs.HasKey("GameType"))
             gType = PlayerPrefs.GetInt("GameType");
+        StartCoroutine("Spawn");
     }
     IEnumerator Spawn()
     {
-        // The integer overload excludes its upper bound, so this gives 0 to 29. A roll of 0
-        // matches no band, so that heart spawns with no wait.
-        int spawnTimeChanger = Random.Range(0, 30);
+        // The integer overload excludes its upper bound, so this gives 1 to 30.
+        int spawnTimeChanger = Random.Range(1, 31);
 
         // Spawn Time Changer
         if (gType == 0 || gType == 1)
         {
-            // Each band covers five values, except the last, which covers 26 to 29.
+            // Each band covers five values.
             if (spawnTimeChanger > 0 && spawnTimeChanger <= 5)
             {
                 spawnTime = 1F;

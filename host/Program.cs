@@ -108,7 +108,7 @@ public static class Program
 			else if (c is Collider)
 			{
 				Vector3 p = Camera.main == null ? go.transform.position : Camera.main.WorldToScreenPoint(go.transform.position);
-				s.Append(string.Format(CultureInfo.InvariantCulture, " at {0:F0},{1:F0} collider {2}", p.x, p.y, ((Collider)c).enabled ? "on" : "off"));
+				s.Append(string.Format(CultureInfo.InvariantCulture, " at {0:F0},{1:F0} collider {2}", Math.Round(p.x) + 0, Math.Round(p.y) + 0, ((Collider)c).enabled ? "on" : "off"));
 			}
 		}
 		return s.ToString();

@@ -1,5 +1,5 @@
 // Not Unity API: the stand-in engine's player loop, which the start drives in place of Unity's
-// scenes and frames. Each frame: Start, physics, Update, coroutines, then destroys and level loads.
+// scenes and frames. Each frame: Start, physics, Update, coroutines, then level loads and destroys.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -86,20 +86,21 @@ namespace UnityEngine
 					routines.Remove(r);
 					Resume(r);
 				}
+			Input.keysDown.Clear();
+			string loaded = level;
+			level = null;
+			if (loaded != null)
+				LoadLevel(loaded);
 			foreach (Object o in destroyed)
 				if (o is GameObject)
 					objects.Remove((GameObject)o);
 				else
 					((Component)o).gameObject.components.Remove((Component)o);
 			destroyed.Clear();
-			Input.keysDown.Clear();
-			if (level != null)
-			{
-				string name = level;
-				level = null;
-				LoadLevel(name);
-			}
 			PlayerPrefs.Save();
+			// A new scene shows its first frame before any input reaches it.
+			if (loaded != null)
+				Frame();
 		}
 
 		static List<MonoBehaviour> Behaviours()

@@ -14,9 +14,9 @@ static class Scenes
 		Engine.scenes["Game"] = Game;
 		Engine.scenes["Settings"] = Settings;
 		Engine.scenes["Choose Score"] = ChooseScore;
-		Engine.scenes["Best Score"] = BestScore;
-		Engine.scenes["Best Score 2"] = BestScore2;
-		Engine.scenes["Best Score 3"] = BestScore3;
+		Engine.scenes["Best Score"] = () => BestScore<Score_Manager>("label", "BestScoreLabel1");
+		Engine.scenes["Best Score 2"] = () => BestScore<Score_Manager_2>("llabel", "BestScoreLabel2");
+		Engine.scenes["Best Score 3"] = () => BestScore<Score_Manager_3>("lllabel", "BestScoreLabel3");
 	}
 
 	static GameObject Make(string name, GameObject parent = null, bool active = true)
@@ -92,45 +92,18 @@ static class Scenes
 		return Enumerable.Range(1, 5).Select(i => Label("Game" + i, "Game " + i + ".")).ToArray();
 	}
 
-	static void BestScore()
+	/// <summary>
+	/// "Best Score", "Best Score 2" and "Best Score 3": the five slot labels and the best-score label
+	/// of a score manager, whose fields are named slot1 to slot5 and best.
+	/// </summary>
+	static void BestScore<T>(string slot, string best) where T : Component, new()
 	{
 		Audio();
 		UILabel[] slots = Slots();
-		Score_Manager m = Make("Scores").AddComponent<Score_Manager>();
-		m.label1 = slots[0];
-		m.label2 = slots[1];
-		m.label3 = slots[2];
-		m.label4 = slots[3];
-		m.label5 = slots[4];
-		m.BestScoreLabel1 = Label("BestScore", "Best Score: 0");
-		BackTo("Choose Score");
-	}
-
-	static void BestScore2()
-	{
-		Audio();
-		UILabel[] slots = Slots();
-		Score_Manager_2 m = Make("Scores").AddComponent<Score_Manager_2>();
-		m.llabel1 = slots[0];
-		m.llabel2 = slots[1];
-		m.llabel3 = slots[2];
-		m.llabel4 = slots[3];
-		m.llabel5 = slots[4];
-		m.BestScoreLabel2 = Label("BestScore", "Best Score: 0");
-		BackTo("Choose Score");
-	}
-
-	static void BestScore3()
-	{
-		Audio();
-		UILabel[] slots = Slots();
-		Score_Manager_3 m = Make("Scores").AddComponent<Score_Manager_3>();
-		m.lllabel1 = slots[0];
-		m.lllabel2 = slots[1];
-		m.lllabel3 = slots[2];
-		m.lllabel4 = slots[3];
-		m.lllabel5 = slots[4];
-		m.BestScoreLabel3 = Label("BestScore", "Best Score: 0");
+		T manager = Make("Scores").AddComponent<T>();
+		for (int i = 0; i < 5; i++)
+			typeof(T).GetField(slot + (i + 1)).SetValue(manager, slots[i]);
+		typeof(T).GetField(best).SetValue(manager, Label("BestScore", "Best Score: 0"));
 		BackTo("Choose Score");
 	}
 

@@ -187,7 +187,10 @@ static class Scenes
 		camera.AddComponent<Grayscale_All_Effects>();
 
 		GameObject background = Make("Background");
-		background.AddComponent<Renderer>();
+		Background_only_gray gray = background.AddComponent<Background_only_gray>();
+		gray.material1 = new Material("background");
+		gray.material2 = new Material("background gray");
+		background.AddComponent<Renderer>().material = gray.material1;
 		Background_Init init = background.AddComponent<Background_Init>();
 		init.renderer = background;
 		init.texture1 = new Texture("background 1");
@@ -196,9 +199,6 @@ static class Scenes
 		init.texture4 = new Texture("background 4");
 		init.texture5 = new Texture("background 5");
 		init.texture6 = new Texture("background 6");
-		Background_only_gray gray = background.AddComponent<Background_only_gray>();
-		gray.material1 = new Material("background");
-		gray.material2 = new Material("background gray");
 
 		GameObject player = Make("Player");
 		player.AddComponent<Collider>();

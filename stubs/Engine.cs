@@ -134,7 +134,7 @@ namespace UnityEngine
 			{
 				if (!body.isKinematic)
 				{
-					body.velocity = body.velocity + (body.force * (1f / body.mass) + (body.useGravity ? gravity : new Vector3())) * dt;
+					body.velocity = body.velocity + (body.force * (1f / body.mass) + gravity) * dt;
 					body.angularVelocity = body.angularVelocity + body.torque * (dt / body.mass);
 					body.transform.position = body.transform.position + body.velocity * dt;
 				}

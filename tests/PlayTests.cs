@@ -213,9 +213,13 @@ public class PlayTests
 	[Fact]
 	public void Pause_comes_before_Dead_and_a_resumed_heart_flies_on_as_before()
 	{
+		string unpaused = new Session().Do("mouse 790 470", "click Relax", "wait 1.5", "wait 0.3", "show");
 		Session s = new Session();
 		Assert.NotEmpty(Session.InFlight(s.Do("mouse 790 470", "click Relax", "wait 1.5", "show")));
-		s.Do("click PauseButton", "wait 0.05", "click Resume");
+		s.Do("click PauseButton", "wait 0.5", "click Resume");
+		// The pause frame moves, the frozen ones and the Resume frame don't: after 17 more frames
+		// the hearts stand where they do after 18 frames of a round never paused.
+		Assert.Equal(Session.InFlight(unpaused).Select(f => f.kind + f.x + f.y), Session.InFlight(s.Do("wait 0.2833", "show")).Select(f => f.kind + f.x + f.y));
 		// The saved motion is restored once: nothing flies out through the top or the sides.
 		for (int i = 0; i < 20; i++)
 			Assert.All(Session.InFlight(s.Do("wait 0.2", "show")), f => Assert.True(f.y < 480 && f.x > 0 && f.x < 800, f.kind + " at " + f.x + "," + f.y));

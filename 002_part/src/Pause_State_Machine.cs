@@ -5,6 +5,8 @@ public class Pause_State_Machine : MonoBehaviour {
 	Vector3 savedAngularVelocity;
 	
 	void OnPauseGame() {
+		// Only a moving body is frozen, so its motion is saved once, not overwritten while paused.
+		if (rigidbody.isKinematic) return;
 		this.savedVelocity = rigidbody.velocity; //save
 		this.savedAngularVelocity = rigidbody.angularVelocity;
 		 //save
@@ -15,8 +17,8 @@ public class Pause_State_Machine : MonoBehaviour {
 		// Only a frozen body is let go, so the saved motion is restored once.
 		if (!rigidbody.isKinematic) return;
 		rigidbody.isKinematic = false; //unfreeze
-		rigidbody.AddForce(this.savedVelocity); //restore
-		rigidbody.AddTorque(this.savedAngularVelocity); //restore
+		rigidbody.velocity = this.savedVelocity; //restore
+		rigidbody.angularVelocity = this.savedAngularVelocity; //restore
 	}
 	// Update is called once per frame
 	void Update () {

@@ -91,17 +91,31 @@ public class PlayTests
 	[Fact]
 	public void Slicing_a_bomb_explodes_and_ends_a_Classic_round_at_once()
 	{
+		Session.Flying Bomb(Session s)
+		{
+			Session.Flying bomb = null;
+			for (int i = 0; i < 100 && bomb == null; i++)
+				bomb = Session.InFlight(s.Do("wait 0.05", "show")).FirstOrDefault(f => f.kind == "bomb" && f.y > 60 && f.y < 420);
+			return bomb;
+		}
 		Session s = new Session();
 		s.Do("mouse 790 470", "click Classic");
-		Session.Flying bomb = null;
-		for (int i = 0; i < 100 && bomb == null; i++)
-			bomb = Session.InFlight(s.Do("wait 0.05", "show")).FirstOrDefault(f => f.kind == "bomb" && f.y > 60 && f.y < 420);
+		Session.Flying bomb = Bomb(s);
 		string after = s.Do("mouse " + bomb.x + " " + bomb.y, "wait 0.1", "show");
 		Assert.Contains("sound: Explode", after);
 		Assert.DoesNotContain("sound: Fall", after);
 		Assert.Equal(0, s.Pref("Life"));
 		Assert.Equal(1, s.Pref("Dead"));
 		Assert.Contains("  L\n", after);
+
+		// On Android, the fingers held down turn off in the frame the bomb ends the round.
+		Session android = new Session(null, "--android");
+		android.Do("click Classic");
+		bomb = Bomb(android);
+		string ended = android.Do("touch 10 470 " + bomb.x + " " + bomb.y, "wait 0.0167", "show");
+		Assert.Contains("sound: Explode", ended);
+		Assert.Contains("Player at 10,470 collider off", ended);
+		Assert.Matches("f2 at [0-9-]+,[0-9-]+ collider off", ended);
 	}
 
 	[Fact]

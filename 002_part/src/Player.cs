@@ -64,17 +64,26 @@ public class Player : MonoBehaviour
         }
         else
         {
-            // Death is only flagged here. The rest of this frame still runs, so "Dead" is first
-            // written on the next frame.
+            // Death is only flagged here: every slicer is turned off and this frame's input is
+            // skipped, so none slices again. "Dead" is first written on the next frame.
             if (lives < 1)
             {
                 dead = true;
                 collider.enabled = false;
+                f2.collider.enabled = false;
+                f3.collider.enabled = false;
+                f4.collider.enabled = false;
+                f5.collider.enabled = false;
+                f6.collider.enabled = false;
+                f7.collider.enabled = false;
+                f8.collider.enabled = false;
+                f9.collider.enabled = false;
+                f10.collider.enabled = false;
             }
 
             // On Android touches drive the slicers. Every other platform takes the mouse branch
             // below.
-            if (Application.platform == RuntimePlatform.Android)
+            else if (Application.platform == RuntimePlatform.Android)
             {
                 // Each branch moves the first touchCount slicers and enables their colliders. It
                 // disables the rest, which keep their last positions, so idle slicers cannot

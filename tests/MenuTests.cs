@@ -81,11 +81,14 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void A_theme_click_saves_the_choice_checks_its_item_and_sets_the_next_Game_background()
+	public void A_theme_click_saves_the_choice_at_once_checks_its_item_and_sets_the_next_Game_background()
 	{
 		Session s = new Session();
 		s.Do("click Settings", "click Backgrounds");
+		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 		string picked = s.Do("click item3", "show");
+		// No freeze: the click and its frame take less than the 370 ms that a sleep would.
+		Assert.InRange(clock.ElapsedMilliseconds, 0, 369);
 		Assert.Equal(new[] { 0, 0, 1, 0, 0 }, new[] { 1, 2, 3, 4, 5 }.Select(n => s.Pref("TTS" + n)));
 		Assert.Equal(0, s.Pref("Restore"));
 		Assert.Equal(3, s.Pref("CB"));
@@ -104,15 +107,16 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void On_Android_a_theme_click_saves_the_choice_but_leaves_CB_and_the_other_items()
+	public void On_Android_a_theme_click_saves_the_choice_and_moves_the_check_but_leaves_CB()
 	{
 		Session s = new Session(Session.Prefs("int CB=1", "int TTS1=1"), "--android");
 		s.Do("click Settings", "click Backgrounds");
+		Assert.Contains("item1 button \"postcard check\"", s.Do("show"));
 		string picked = s.Do("click item2", "show");
 		Assert.Equal(1, s.Pref("CB"));
 		Assert.Equal(1, s.Pref("TTS2"));
 		Assert.Contains("item2 button \"curtains check\"", picked);
-		Assert.Contains("item1 button \"postcard check\"", picked);
+		Assert.Contains("item1 button \"postcard select\"", picked);
 	}
 
 	static string Slot(string shown, int n)

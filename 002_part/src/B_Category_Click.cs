@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Threading;
 
 /// <summary>
 /// Background theme picker for the five theme items. The chosen theme is kept as five
@@ -99,10 +98,11 @@ public class B_Category_Click : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only sets "check" sprites and never clears them, so a button whose flag drops to 0 keeps its
-    /// check until another method resets it. Runs every frame through GlobalManager.
+    /// Lays down the unselected sprites, then sets "check" on the button whose flag is 1, so a
+    /// button whose flag drops to 0 loses its check. Runs every frame through GlobalManager.
     /// </summary>
     void ButtonState() {
+        MacButtons();
         if (PlayerPrefs.HasKey("TTS1") && PlayerPrefs.GetInt("TTS1") == 1)
         {
             button1.normalSprite = "postcard check";
@@ -148,9 +148,6 @@ public class B_Category_Click : MonoBehaviour {
     void Bitem1_click(GameObject ob)
     {
         am.SendMessage("Click");
-        // Thread.Sleep blocks Unity's main thread, so the whole game freezes for 370 ms on every
-        // click, not just this screen.
-        Thread.Sleep(370);
 
         PlayerPrefs.SetInt("Restore", 0);
 
@@ -162,8 +159,7 @@ public class B_Category_Click : MonoBehaviour {
         PlayerPrefs.SetInt("TTS4", 0);
         PlayerPrefs.SetInt("TTS5", 0);
 
-		// A bought theme skips the sprite reset, so old "check" sprites on other buttons stay
-		// until something else resets them.
+		// A bought theme skips the sprite reset here; ButtonState resets the others next frame.
 		if (buy_state1) {
 
 		} 
@@ -204,7 +200,6 @@ public class B_Category_Click : MonoBehaviour {
 	void Bitem2_click(GameObject ob)
 	{
         am.SendMessage("Click");
-        Thread.Sleep(370);
 
         PlayerPrefs.SetInt("Restore", 0);
         
@@ -251,7 +246,6 @@ public class B_Category_Click : MonoBehaviour {
 	void Bitem3_click(GameObject ob)
 	{
         am.SendMessage("Click");
-        Thread.Sleep(370);
 
         PlayerPrefs.SetInt("Restore", 0);
 
@@ -299,7 +293,6 @@ public class B_Category_Click : MonoBehaviour {
 	void Bitem4_click(GameObject ob)
 	{
         am.SendMessage("Click");
-        Thread.Sleep(370);
 
         PlayerPrefs.SetInt("Restore", 0);
         
@@ -346,7 +339,6 @@ public class B_Category_Click : MonoBehaviour {
 	void Bitem5_click(GameObject ob)
 	{
         am.SendMessage("Click");
-        Thread.Sleep(370);
 
         PlayerPrefs.SetInt("Restore", 0);
         
@@ -400,8 +392,8 @@ public class B_Category_Click : MonoBehaviour {
     }
 
     /// <summary>
-    /// Sets all five buttons to the unselected "select"/"select on" sprites; used as the Mac
-    /// baseline before stored choices are applied.
+    /// Sets all five buttons to the unselected "select"/"select on" sprites; used as the baseline
+    /// before stored choices are applied.
     /// </summary>
     void MacButtons()
     {

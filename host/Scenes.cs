@@ -250,13 +250,13 @@ static class Scenes
 		simulation.initTime = 2f;
 		simulation.deltaTime = 0.5f;
 
-		// Game_Menu_Manager runs before Pause, so the Escape that pauses does not also leave.
+		// Pause updates before Game_Menu_Manager, as it may in Unity, whose order of scripts is not fixed.
+		UIButton pause = Button("PauseButton", "pause");
+		pause.gameObject.AddComponent<Pause>();
 		GameObject manager = Make("GameManager");
 		Game_Menu_Manager menu = manager.AddComponent<Game_Menu_Manager>();
 		manager.AddComponent<Life_Manager_From_Adding>();
 		manager.AddComponent<Score_State_Machine>();
-		UIButton pause = Button("PauseButton", "pause");
-		pause.gameObject.AddComponent<Pause>();
 		GameObject lifeBar = Make("LifeBar");
 		lifeBar.AddComponent<Life_Manager>().LifeTexture = lifeBar.AddComponent<UISprite>();
 		UILabel count = Label("Count", "Count: 0");

@@ -136,6 +136,7 @@ public class PlayTests
 		Assert.Contains("PauseButton", resumed);
 		Assert.NotEqual(Session.InFlight(later).Select(f => f.y), Session.InFlight(resumed).Select(f => f.y).Take(Session.InFlight(later).Count));
 
+		// Pause updates first in the scene: the Escape that pauses does not also leave.
 		Assert.Contains("  P\n", s.Do("key Escape", "wait 0.05", "show"));
 		Assert.Contains("scene: Choose Game", s.Do("key Escape"));
 		Assert.Equal(0, s.Pref("Pause"));

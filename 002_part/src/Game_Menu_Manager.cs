@@ -38,14 +38,16 @@ public class Game_Menu_Manager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// The Pause and Dead flags in prefs drive the panels every frame; values other than 0 or 1
-		// leave them as they are.
+		// leave them as they are. Escape leaves only a pause already shown last frame, so the
+		// Escape that pauses does not also leave when the Pause script updates first.
+		bool wasPaused = pp == 1;
 		pp=PlayerPrefs.GetInt("Pause");
 		dd=PlayerPrefs.GetInt("Dead");
 
 		if(pp == 1){
 			P.SetActive(true);
 			Hide ();
-			if(Input.GetKeyDown(KeyCode.Escape)) {
+			if(wasPaused && Input.GetKeyDown(KeyCode.Escape)) {
 				Audio_Manager am = GameObject.Find ("AudioEffects").GetComponent<Audio_Manager> ();
 				am.SendMessage ("Click");
 				System.Threading.Thread.Sleep (370);

@@ -229,7 +229,7 @@ static class Scenes
 		spawner.transform.position = new Vector3(0f, -6.5f, 0f);
 		SpawnFruit spawn = spawner.AddComponent<SpawnFruit>();
 		spawn.minX = -6f;
-		spawn.maxX = 5f;
+		spawn.maxX = 6f;
 		spawn.RedHeart = Heart("RedHeart");
 		spawn.YellowHeart = Heart("YellowHeart");
 		spawn.GreenHeart = Heart("GreenHeart");

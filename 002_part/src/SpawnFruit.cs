@@ -116,9 +116,9 @@ public class SpawnFruit : MonoBehaviour
                 prefab = bomb;
             }
         }
-        // The float overload includes maxX + 1, so x can reach one unit past maxX. The tilt is a
-        // whole number from -50 to 49 degrees.
-        GameObject go = Instantiate(prefab, new Vector3(Random.Range(minX, maxX + 1), transform.position.y, 0), Quaternion.Euler(0f, 0f, Random.Range(-50, 50))) as GameObject;
+        // The float overload includes maxX, so x stays within minX to maxX. The tilt is a whole
+        // number from -50 to 49 degrees.
+        GameObject go = Instantiate(prefab, new Vector3(Random.Range(minX, maxX), transform.position.y, 0), Quaternion.Euler(0f, 0f, Random.Range(-50, 50))) as GameObject;
 
         // The push is always toward x = 0, so hearts drift toward the centre.
         if (go.transform.position.x > 0)

@@ -91,16 +91,9 @@ public class PlayTests
 	[Fact]
 	public void Slicing_a_bomb_explodes_and_ends_a_Classic_round_at_once()
 	{
-		Session.Flying Bomb(Session s)
-		{
-			Session.Flying bomb = null;
-			for (int i = 0; i < 100 && bomb == null; i++)
-				bomb = Session.InFlight(s.Do("wait 0.05", "show")).FirstOrDefault(f => f.kind == "bomb" && f.y > 60 && f.y < 420);
-			return bomb;
-		}
 		Session s = new Session();
 		s.Do("mouse 790 470", "click Classic");
-		Session.Flying bomb = Bomb(s);
+		Session.Flying bomb = s.InView(true);
 		string after = s.Do("mouse " + bomb.x + " " + bomb.y, "wait 0.1", "show");
 		Assert.Contains("sound: Explode", after);
 		Assert.DoesNotContain("sound: Fall", after);
@@ -111,7 +104,7 @@ public class PlayTests
 		// On Android, the fingers held down turn off in the frame the bomb ends the round.
 		Session android = new Session(null, "--android");
 		android.Do("click Classic");
-		bomb = Bomb(android);
+		bomb = android.InView(true);
 		string ended = android.Do("touch 10 470 " + bomb.x + " " + bomb.y, "wait 0.0167", "show");
 		Assert.Contains("sound: Explode", ended);
 		Assert.Contains("Player at 10,470 collider off", ended);

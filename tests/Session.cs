@@ -71,12 +71,19 @@ sealed class Session
 			.Select(m => new Flying { kind = m.Groups[1].Value, x = int.Parse(m.Groups[2].Value), y = int.Parse(m.Groups[3].Value) }).ToList();
 	}
 
+	/// <summary>Waits a twentieth of a second at a time, up to five seconds, for a bomb (or a heart) well in view, and returns it.</summary>
+	public Flying InView(bool bomb)
+	{
+		Flying found = null;
+		for (int i = 0; i < 100 && found == null; i++)
+			found = InFlight(Do("wait 0.05", "show")).FirstOrDefault(f => (f.kind == "bomb") == bomb && f.y > 60 && f.y < 420);
+		return found;
+	}
+
 	/// <summary>Moves the slicer (the mouse, or the second finger on Android) onto a heart in view, and returns it.</summary>
 	public Flying SliceHeart(string touchFirst = null)
 	{
-		Flying heart = null;
-		for (int i = 0; i < 100 && heart == null; i++)
-			heart = InFlight(Do("wait 0.05", "show")).FirstOrDefault(f => f.kind != "bomb" && f.y > 60 && f.y < 420);
+		Flying heart = InView(false);
 		Do(touchFirst == null ? "mouse " + heart.x + " " + heart.y : "touch " + touchFirst + " " + heart.x + " " + heart.y);
 		return heart;
 	}

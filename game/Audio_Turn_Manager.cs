@@ -4,14 +4,14 @@ using UnityEngine;
 [Serializable]
 public class Audio_Turn_Manager : MonoBehaviour 
 {
-	private AudioSource go;
-	private AudioSource sf;
+	private AudioSource music;
+	private AudioSource effects;
 
 	public virtual void Start () 
 	{
 		// Throws if no active object has this name when Start runs.
-		go = (AudioSource)GameObject.Find ("BackgroundMusic").GetComponent (typeof(AudioSource));
-        sf = (AudioSource)GameObject.Find ("AudioEffects").GetComponent (typeof(AudioSource));
+		music = (AudioSource)GameObject.Find ("BackgroundMusic").GetComponent (typeof(AudioSource));
+        effects = (AudioSource)GameObject.Find ("AudioEffects").GetComponent (typeof(AudioSource));
     }
 
     public virtual void Update()
@@ -21,22 +21,22 @@ public class Audio_Turn_Manager : MonoBehaviour
 			// Values other than 0 or 1 leave the current enabled state unchanged; a missing key
 			// counts as on.
 			if (PlayerPrefs.GetInt ("Music") == 1)
-				go.enabled = true;
+				music.enabled = true;
 			else if (PlayerPrefs.GetInt ("Music") == 0)
-				go.enabled = false;
+				music.enabled = false;
 		} 
 		else
-                go.enabled = true;
+                music.enabled = true;
 
 		if (PlayerPrefs.HasKey ("Sound")) 
 		{
 			if (PlayerPrefs.GetInt ("Sound") == 1)
-				sf.enabled = true;
+				effects.enabled = true;
 			else if (PlayerPrefs.GetInt ("Sound") == 0)
-				sf.enabled = false;
+				effects.enabled = false;
 		} 
 		else
-                sf.enabled = true;
+                effects.enabled = true;
 	}
 
 	public virtual void Main()

@@ -19,14 +19,14 @@ public class BackgroundPanel_Click : MonoBehaviour {
     public GameObject panel3;
     public GameObject panel4;
 
-    private B_Category_Click ab;
+    private B_Category_Click picker;
 
     void OnClick()
     {
         // Both lookups run on every click; a missing "AudioEffects" or "UI Root" object throws
         // before the panels switch.
         am = GameObject.Find("AudioEffects").GetComponent<Audio_Manager>();
-        ab = GameObject.Find("UI Root").GetComponent<B_Category_Click>();
+        picker = GameObject.Find("UI Root").GetComponent<B_Category_Click>();
         
         am.SendMessage("Click");
         Thread.Sleep(370);

@@ -4,14 +4,14 @@ public class Count_Manager : MonoBehaviour {
 	public UILabel scoreLabel;
 	int dscore;
 	int result;
-	bool b=false;
+	bool bonusAdded=false;
 	Player p;
 
 	
 	// Use this for initialization
 	void Start () {
 		p = GameObject.Find("Player").GetComponent<Player>();
-		b = false;
+		bonusAdded = false;
 		// BL1 at 1 adds ScoreAdd to ScoreTemp once, then is cleared so the bonus isn't added
 		// again.
 		if(PlayerPrefs.HasKey("BL1") && PlayerPrefs.GetInt("BL1") == 1)
@@ -23,7 +23,7 @@ public class Count_Manager : MonoBehaviour {
 			PlayerPrefs.SetInt("Score",result);
 				
 			PlayerPrefs.SetInt("BL1",0);
-			b=true;
+			bonusAdded=true;
 			
 							}
 		
@@ -32,12 +32,12 @@ public class Count_Manager : MonoBehaviour {
 	void Update(){
 		// After a bonus, e.g. ScoreAdd 5 and ScoreTemp 12, Res becomes 17 and the next frame adds
 		// it to p.score once.
-		if(b)
+		if(bonusAdded)
 		{
 			result = PlayerPrefs.GetInt("ScoreAdd")+PlayerPrefs.GetInt("ScoreTemp");
 			PlayerPrefs.SetInt("ScoreTemp",result);
 		PlayerPrefs.SetInt("Res",result);		
-		b=false;
+		bonusAdded=false;
 			
 			
 		}

@@ -8,8 +8,8 @@ public class Game_Menu_Manager : MonoBehaviour {
 	public GameObject Count;
 	public GameObject Player;
 	public GameObject L;
-	int pp;
-	int dd;
+	int pause;
+	int dead;
 		// Use this for initialization
 	void Start () {
 	
@@ -40,11 +40,11 @@ public class Game_Menu_Manager : MonoBehaviour {
 		// The Pause and Dead flags in prefs drive the panels every frame; values other than 0 or 1
 		// leave them as they are. Escape leaves only a pause already shown last frame, so the
 		// Escape that pauses does not also leave when the Pause script updates first.
-		bool wasPaused = pp == 1;
-		pp=PlayerPrefs.GetInt("Pause");
-		dd=PlayerPrefs.GetInt("Dead");
+		bool wasPaused = pause == 1;
+		pause=PlayerPrefs.GetInt("Pause");
+		dead=PlayerPrefs.GetInt("Dead");
 
-		if(pp == 1){
+		if(pause == 1){
 			P.SetActive(true);
 			Hide ();
 			if(wasPaused && Input.GetKeyDown(KeyCode.Escape)) {
@@ -59,14 +59,14 @@ public class Game_Menu_Manager : MonoBehaviour {
 				
 			}
 			}
-		else if(pp == 0){
+		else if(pause == 0){
 			P.SetActive(false);
 			Show ();
 		}
 		// Pause takes priority: Dead is only checked when not paused, and with Pause 0 and Dead 1
 		// Show runs before Hide, leaving the HUD hidden.
-		if(pp != 1){
-			if(dd == 1){
+		if(pause != 1){
+			if(dead == 1){
 				L.SetActive(true);
 				Hide ();
 				if(Input.GetKeyDown(KeyCode.Escape)) {
@@ -80,7 +80,7 @@ public class Game_Menu_Manager : MonoBehaviour {
 					
 				}
 				}
-			else if(dd == 0){
+			else if(dead == 0){
 				L.SetActive(false);
 				Show ();
 			}

@@ -33,13 +33,11 @@ public class Blade_Init : MonoBehaviour {
 		}
 		if (PlayerPrefs.HasKey ("CA") && PlayerPrefs.GetInt ("CA") == 5) {
 		
-				Color h1 = new Color (226f / 255f, 0f, 214f / 255f);
-				trailRenderer1.SetColor ("_Color", h1);
+				trailRenderer1.SetColor ("_Color", new Color (226f / 255f, 0f, 214f / 255f));
 		}
 		if (PlayerPrefs.HasKey ("CA") && PlayerPrefs.GetInt ("CA") == 6) {
 		
-				Color h1 = new Color (1f, 0.117f, 0f);
-				trailRenderer1.SetColor ("_Color", h1);
+				trailRenderer1.SetColor ("_Color", new Color (1f, 0.117f, 0f));
 		}
 		
 

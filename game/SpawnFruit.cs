@@ -73,7 +73,7 @@ public class SpawnFruit : MonoBehaviour
 
         // This gives 0 to 5. Both 0 and 5 fall through to RedHeart, so red is twice as likely as
         // each other colour.
-        R = (Random.Range(0, 6));
+        R = Random.Range(0, 6);
         GameObject prefab;
         if (R == 1)
         {

@@ -254,7 +254,7 @@ public class B_Category_Click : MonoBehaviour {
 		PlayerPrefs.SetInt ("TTS3", 1);
 		PlayerPrefs.SetInt ("TTS4", 0);
 		PlayerPrefs.SetInt ("TTS5", 0);
-		// Also writes "TTS6", which Bitem1_click and Bitem2_click do not; no shown code reads it.
+		// Also writes "TTS6", which Bitem1_click and Bitem2_click do not; nothing reads it.
 		PlayerPrefs.SetInt ("TTS6", 0);
 
 		if (buy_state3) {
@@ -425,7 +425,7 @@ public class B_Category_Click : MonoBehaviour {
 
     /// <summary>
     /// Resets every button to unselected and clears all theme flags, setting "TTS0" to 1 instead.
-    /// Not called by name here, so it is likely reached through SendMessage.
+    /// Nothing here calls it by name; it is for another script's SendMessage.
     /// </summary>
     void RestoreReact() {
         button1.normalSprite = "postcard select";

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The scene "Game" and its jobs, each run from the program's start.</summary>
+/// <summary>The scene "Game" and what a player does in it, each run from the program's start.</summary>
 public class PlayTests
 {
 	static int Count(string text, string part)

@@ -41,7 +41,7 @@ public static class Program
 		string verb = words.Length > 0 ? words[0] : "";
 		if (verb == "click" && words.Length > 1)
 		{
-			string name = line.Substring(line.IndexOf("click") + 5).Trim();
+			string name = line.Substring(line.IndexOf(verb) + verb.Length).Trim();
 			GameObject go = GameObject.Find(name);
 			if (go == null)
 			{

@@ -94,14 +94,14 @@ static class Scenes
 
 	/// <summary>
 	/// "Best Score", "Best Score 2" and "Best Score 3": the five slot labels and the best-score label
-	/// of a score manager, whose fields are named slot1 to slot5 and best.
+	/// of a score manager, given the prefix of its five slot fields and the name of its best-score field.
 	/// </summary>
 	static void BestScore<T>(string slot, string best) where T : Component, new()
 	{
 		Audio();
 		UILabel[] slots = Slots();
 		T manager = Make("Scores").AddComponent<T>();
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < slots.Length; i++)
 			typeof(T).GetField(slot + (i + 1)).SetValue(manager, slots[i]);
 		typeof(T).GetField(best).SetValue(manager, Label("BestScore", "Best Score: 0"));
 		BackTo("Choose Score");
@@ -110,7 +110,7 @@ static class Scenes
 	/// <summary>The tabs' scripts share field names: button1 to button4 and panel1 to panel4.</summary>
 	static void Tab(Component tab, UIButton[] buttons, GameObject[] panels)
 	{
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < buttons.Length; i++)
 		{
 			tab.GetType().GetField("button" + (i + 1)).SetValue(tab, buttons[i]);
 			tab.GetType().GetField("panel" + (i + 1)).SetValue(tab, panels[i]);
